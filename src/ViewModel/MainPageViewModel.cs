@@ -37,7 +37,8 @@ namespace BpmMeasure.ViewModel
                 {
                     Msec = (uint)_stopwatch.ElapsedMilliseconds;
                     // Interval to tempo, e.g. 500 ms gives 60000 / 500 = 120 BPM; a 0 ms interval
-                    // divides by zero.
+                    // gives none, so that tap is passed over and timing goes on from the earlier tap.
+                    if (Msec == 0) return;
                     uint Bpm = (60000 / Msec);
                     _BpmBuffer.Enqueue(Bpm);
                     // Enqueue then dequeue keeps the queue empty so Enqueue never throws; Bpm1 is
