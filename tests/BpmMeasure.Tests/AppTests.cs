@@ -1,8 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Android.Gms.Ads;
+using BpmMeasure.View;
 using BpmMeasure.ViewModel;
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace BpmMeasure.Tests
@@ -95,5 +98,17 @@ namespace BpmMeasure.Tests
             Assert.Equal(shown, labels.Select(label => label.Text));
         }
 
+        [Fact]
+        public void Start_GivesThePagesAdmobBannerALoadedAdView()
+        {
+            var activity = (FormsAppCompatActivity)Launcher.Start();
+            var renderer = activity.Renderers.OfType<AdmobBannerRenderer>().Single();
+
+            Assert.Same(Application.Current.MainPage.Descendants().OfType<AdmobBanner>().Single(), renderer.Element);
+            Assert.Same(activity, renderer.Control.Context);
+            Assert.Same(AdSize.Banner, renderer.Control.AdSize);
+            Assert.Equal("YOUR_AD_UNIT_ID", renderer.Control.AdUnitId);
+            Assert.Equal(new[] { "YOUR_TEST_DEVICE_ID" }, renderer.Control.Request.TestDevices);
+        }
     }
 }
