@@ -40,17 +40,8 @@ namespace Xamarin.Forms
             public string RuntimePlatform => Device.Android;
             public OSAppTheme RequestedTheme => OSAppTheme.Light;
 
-            public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes)
-            {
-                switch (size)
-                {
-                    case NamedSize.Micro: return 10;
-                    case NamedSize.Small: return 12;
-                    case NamedSize.Medium: return 16;
-                    case NamedSize.Large: return 22;
-                    default: return 14;
-                }
-            }
+            // The page names only the Large size.
+            public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size == NamedSize.Large ? 22 : 14;
 
             // No animation, timer, network, storage or native layout is needed by this app.
             public Ticker CreateTicker() => throw new NotSupportedException();
