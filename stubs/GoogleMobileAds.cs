@@ -20,7 +20,7 @@ namespace Android.Gms.Ads
         public void LoadAd(AdRequest request) => Request = request;
 
         public override string ToString() =>
-            $"AdView {AdSize}, ad unit {AdUnitId}, request with test devices {string.Join(", ", Request?.TestDevices ?? new string[0])}";
+            $"AdView {AdSize}, ad unit {AdUnitId}, request with test devices {string.Join(", ", Request.TestDevices)}";
     }
 
     public class AdSize

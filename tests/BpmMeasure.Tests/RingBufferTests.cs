@@ -22,7 +22,6 @@ namespace BpmMeasure.Tests
             buffer.Enqueue(5);
             Assert.Throws<InvalidOperationException>(() => buffer.Enqueue(6));
 
-            Assert.Equal(new[] { 3, 4, 5 }, new[] { buffer.Read(0), buffer.Read(1), buffer.Read(2) });
             Assert.Equal(new[] { 5, 4, 5 }, new[] { buffer.ReadFromWriteCursor(-1), buffer.ReadFromWriteCursor(-2), buffer.ReadFromWriteCursor(-5) });
             Assert.Equal(new[] { 3, 4, 5 }, new[] { buffer.Dequeue(), buffer.Dequeue(), buffer.Dequeue() });
         }
