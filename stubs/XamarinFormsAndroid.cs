@@ -97,14 +97,6 @@ namespace Xamarin.Forms.Platform.Android
 
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
     {
-        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
-        {
-            OldElement = oldElement;
-            NewElement = newElement;
-        }
-
-        public TElement OldElement { get; }
-        public TElement NewElement { get; }
     }
 
     public class ViewRenderer<TView, TNativeView> : IVisualElementRenderer where TView : View where TNativeView : class
@@ -116,9 +108,8 @@ namespace Xamarin.Forms.Platform.Android
 
         public void SetElement(VisualElement element)
         {
-            var oldElement = Element;
             Element = (TView)element;
-            OnElementChanged(new ElementChangedEventArgs<TView>(oldElement, Element));
+            OnElementChanged(new ElementChangedEventArgs<TView>());
         }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TView> e)
